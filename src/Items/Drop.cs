@@ -1,3 +1,4 @@
+using MMO.Client.Unity.Skeleton;
 using MMO.Common;
 using MMO.Common.Utils;
 

@@ -22,14 +22,14 @@ namespace MMO.Client.Unity.Operations
         {  
             private Reseption.Rc m_rc = null;
 
-            public Handler(Reseption.Rc rc) : base(new Request(), new Response())
+            public Handler(Reseption.Rc rc)
             {
                 m_rc = rc;
             }
 
             public override EOpRet OnStart()
             {
-                return EOpRet.SUCCESS;
+                return EOpRet.RET_OK;
             }
         }
     }

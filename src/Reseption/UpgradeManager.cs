@@ -4,7 +4,6 @@ using System.Linq;
 using MMO.Client.Unity.Operations;
 using MMO.Client.Unity.StaticData;
 using MMO.Common;
-using MMO.Common.Operations;
 using StaticData;
 using UnityEngine;
 

@@ -1,0 +1,7 @@
+namespace MMO.Common
+{
+    public class FriendInfo
+    {
+        public int id;
+    }
+}

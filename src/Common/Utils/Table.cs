@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace MMO.Common.Utils
+{
+    public class Table : Dictionary<object, object>
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace MMO.Common.World
+{
+    public interface ISceneObject
+    {
+        ISceneObject Parent { get; }
+    }
+}
