@@ -10,7 +10,7 @@ namespace MMO.Client.Unity.Operations
         public static Handler SendRequest(Rc rc, Action<IOperationHandler, EOpRet> callback = null)
         {
             Handler handler = new Handler(rc);
-            rc.RequestOperation(EType, (IOperationHandler)handler, callback);
+            rc.RequestOperation(EType, handler, callback);
             return handler;
         }
 

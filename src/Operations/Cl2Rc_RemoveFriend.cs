@@ -11,7 +11,7 @@ namespace MMO.Client.Unity.Operations
         {
             Handler handler = new Handler(rc);
             handler.Request.m_id = friendId;
-            rc.RequestOperation(EType, (IOperationHandler)handler, callback);
+            rc.RequestOperation(EType, handler, callback);
             return handler;
         }
 

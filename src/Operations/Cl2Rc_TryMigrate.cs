@@ -15,7 +15,7 @@ namespace MMO.Client.Unity.Operations
             handler.Request.m_platfromType = (byte)platformType;
             handler.Request.m_platfromId = platfromId;
             handler.Request.m_deviceId = deviceId;
-            rc.RequestOperation(EType, (IOperationHandler)handler, callback);
+            rc.RequestOperation(EType, handler, callback);
             return handler;
         }
 
