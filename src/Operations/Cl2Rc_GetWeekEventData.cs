@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using MMO.Client.Unity.Reseption;
 using MMO.Common;
 using UnityEngine;
@@ -35,31 +36,23 @@ namespace MMO.Client.Unity.Operations
                                               SelfXp = Response.m_selfXp,
                                               CurrXpCount = Response.m_currProgressCount,
                                               MaxXpCount = Response.m_maxProgressCount,
-                                              TopPlayers = new System.Collections.Generic.SortedDictionary<int, string>(),
+                                              TopPlayers = new SortedDictionary<int, string>(),
                                               OldReward = Response.m_oldReward,
                                               OldPosition = Response.m_oldPlace,
                                           };
 
                 // TopPlayers is keyed by experience, so equal values would collide. On a collision
                 // the key is moved up until it is free; two players at 500 become 500 and 501.
-                foreach (var currj in Response.m_topNames.Keys)
+                foreach (var place in Response.m_topNames.Keys)
                 {
-                    // The name and experience tables share keys, and those keys must be boxed
-                    // ints.
-                    int j = (int)Response.m_topXp[currj as int?];
+                    // The name and experience tables share keys: the places in the ranking.
+                    int xp = (int)Response.m_topXp[place];
 
-                    while (true)
-                    {
-                        if (Rc.Instance.WeekXpEvent.TopPlayers.ContainsKey(j))
-                            j++;
-                        else
-                        {
-                            break;
-                        }
-                    }
+                    while (Rc.Instance.WeekXpEvent.TopPlayers.ContainsKey(xp))
+                        xp++;
 
-                    Rc.Instance.WeekXpEvent.TopPlayers.Add(j,
-                                                           Response.m_topNames[currj as int?] as string);
+                    Rc.Instance.WeekXpEvent.TopPlayers.Add(xp,
+                                                           Response.m_topNames[place] as string);
                 }
 
                 return EOpRet.RET_OK;
