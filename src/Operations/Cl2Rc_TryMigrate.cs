@@ -9,11 +9,11 @@ namespace MMO.Client.Unity.Operations
 {
     public class Cl2Rc_TryMigrate : Common.Operations.Cl2Rc_TryMigrate
     {
-        public static Handler SendRequest(Rc rc, EGamePlatfrom platformType, string platfromId, string deviceId, Action<IOperationHandler, EOpRet> callback = null)
+        public static Handler SendRequest(Rc rc, EGamePlatfrom platformType, string platformId, string deviceId, Action<IOperationHandler, EOpRet> callback = null)
         {
             Handler handler = new Handler(rc);
             handler.Request.m_platfromType = (byte)platformType;
-            handler.Request.m_platfromId = platfromId;
+            handler.Request.m_platfromId = platformId;
             handler.Request.m_deviceId = deviceId;
             rc.RequestOperation(EType, handler, callback);
             return handler;
@@ -34,9 +34,6 @@ namespace MMO.Client.Unity.Operations
                 if (!Response.m_bSuccess)
                     return EOpRet.RET_OK;
 
-                // Uses Rc.Instance rather than m_rc.
-                var client = Rc.Instance;
-
                 // Packs the migrated account fields under fixed string keys for OnMigrate.
                 var migrateData = new Table()
                                   {
@@ -48,7 +45,8 @@ namespace MMO.Client.Unity.Operations
                                       {"vehicles", Response.m_userVehicles},
                                   };
 
-                client.OnMigrate(migrateData);
+                // Uses Rc.Instance rather than m_rc.
+                Rc.Instance.OnMigrate(migrateData);
 
                 return EOpRet.RET_OK;
             }
