@@ -8,12 +8,12 @@ namespace MMO.Client.Unity.Operations
     public class Cl2Rc_TryToBuySlot : Common.Operations.Cl2Rc_TryToBuySlot
     {
         /// <summary>
-        /// iType is sent unchanged as the slot type.
+        /// strType is sent unchanged as the slot type.
         /// </summary>
-        public static Handler SendRequest(Rc rc, string iType, Action<IOperationHandler, EOpRet> callback = null)
+        public static Handler SendRequest(Rc rc, string strType, Action<IOperationHandler, EOpRet> callback = null)
         {
             var handler = new Handler(rc);
-            handler.Request.m_type = iType;
+            handler.Request.m_type = strType;
             rc.RequestOperation(EType, handler, callback);
             return handler;
         }
