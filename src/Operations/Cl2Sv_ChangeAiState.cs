@@ -23,7 +23,7 @@ namespace MMO.Client.Unity.Operations
             handler.Request.m_type = (byte) type;
             handler.Request.m_state = state;
             handler.Request.m_aim = aim;
-            // Passes false as the fourth argument, unlike the vehicle change and respawn requests.
+            // Sent unreliably (reliable is false), unlike the vehicle change and respawn requests.
             game.RequestOperation(EType, handler, callback, false);
             return handler;
         }
